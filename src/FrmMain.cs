@@ -126,19 +126,26 @@ namespace Pandora_Monitor {
 
             /* ПРИВАТНЫЙ ШРИФТ. СТАНДАРТНЫЙ ПРОТЕЙ НЕ МОЖЕТ РАБОТАТЬ С ВНУТРЕННИМИ РЕСУРСАМИ ПРИЛОЖЕНИЯ, ПРИДЕТСЯ ОТКРЫВАТЬ ШРИФТ ИЗ ВРЕМЕННОЙ ПАПКИ! ЧТО НЕПРАВИЛЬНО! */
             fontCollection.AddFontFile(font_ttf_path);
+            FontFamily font_family = fontCollection.Families[0];
+            // Если libgdiplus не может измерить приватный шрифт, берем стандартный
+            try {
+                font_family.GetEmHeight(FontStyle.Regular);
+            } catch (ArgumentException) {
+                font_family = FontFamily.GenericSansSerif;
+            }
 
-            tlpInfo.Font = new Font(fontCollection.Families[0], 9);
-            tlpDataEngAlr.Font = new Font(fontCollection.Families[0], 9);
-            statusStrip.Font = new Font(fontCollection.Families[0], 9);
+            tlpInfo.Font = new Font(font_family, 9);
+            tlpDataEngAlr.Font = new Font(font_family, 9);
+            statusStrip.Font = new Font(font_family, 9);
             statusStrip.ForeColor = Color.White;
-            cbAutoList.Font = new Font(fontCollection.Families[0], 9);
+            cbAutoList.Font = new Font(font_family, 9);
 
             pbTempE.Maximum = max_eng_temp;
             pbTempS.Maximum = max_cab_temp;
             pbVoltage.Maximum = max_voltage;
 
             // Создаем раздел реестра
-            SettingsKey = Microsoft.Win32.Registry.Users.CreateSubKey(WindowsIdentity.GetCurrent().User.ToString() + @"\Software\Pandora Monitor NorreDex\");
+            SettingsKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Pandora Monitor NorreDex\");
 
             int display_height = SystemInformation.PrimaryMonitorSize.Height;
             int display_width = SystemInformation.PrimaryMonitorSize.Width;
