@@ -22,8 +22,8 @@ namespace Pandora_Monitor {
         public static bool pre_eng_heater = true;
         public static double form_opacity = 1;
         
-        public static string url_api_info = "https://norredex.example/pandora/api_monitor/info?api_key={0}&car_id={1}&action={2}";
-        public static string url_api_action = "https://norredex.example/pandora/api_monitor/action?api_key={0}&car_id={1}&action={2}";
+        public static string url_api_info = Pandora_Monitor.Properties.Settings.Default.api_url + "info?api_key={0}&car_id={1}&action={2}";
+        public static string url_api_action = Pandora_Monitor.Properties.Settings.Default.api_url + "action?api_key={0}&car_id={1}&action={2}";
 
         public static bool wait_start_engine = false;
         public static bool wait_stop_engine = false;

@@ -1,30 +1,52 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using NUnit.Framework;
+using PandoraApiStub;
 
 namespace Pandora_Monitor.Tests {
-    // Основа тестов: чистый раздел настроек в реестре, главное окно и доступ к его элементам
+    // Основа тестов: чистый раздел настроек в реестре, заглушка API на 127.0.0.1, главное окно и доступ к его элементам
     public abstract class FormTestBase {
         protected const string settings_path = @"Software\Pandora Monitor NorreDex\";
         protected FrmMain form;
+        protected ApiStub stub;
+
+        // Настройку api_url программа читает из Pandora_Monitor.exe.config, которого у тестов нет:
+        // задаем ее адресом заглушки до первого обращения к FrmMain
+        static FormTestBase() {
+            Type settings = typeof(FrmMain).Assembly.GetType("Pandora_Monitor.Properties.Settings");
+            ((ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null))["api_url"] = "http://127.0.0.1:18765/pandora/api_monitor/";
+        }
 
         [SetUp]
-        public void ClearSettings() {
+        public void StartClean() {
             Registry.CurrentUser.DeleteSubKeyTree(settings_path, false);
+            // Программа стартует один раз: состояние авто и ожидания команд — с нуля
+            FrmMain.online = FrmMain.locked = FrmMain.engine_on = FrmMain.ignition_on = FrmMain.heater_on = 0;
+            FrmMain.wait_start_engine = FrmMain.wait_stop_engine = FrmMain.wait_status_heater = FrmMain.wait_status_lock = false;
+            stub = new ApiStub(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/cars.txt"));
+            stub.Start(18765);
         }
 
         [TearDown]
-        public void CloseForm() {
+        public void CloseAll() {
             if (form != null && !form.IsDisposed) form.Close();
             form = null;
+            stub.Stop();
         }
 
         // Записывает настройку так, как ее хранит программа
         protected static void Store(string name, object value) {
             Registry.CurrentUser.CreateSubKey(settings_path).SetValue(name, value);
+        }
+
+        protected static string Stored(string name) {
+            return (string)Registry.CurrentUser.CreateSubKey(settings_path).GetValue(name);
         }
 
         // Открывает главное окно, как Program.Main
@@ -35,12 +57,21 @@ namespace Pandora_Monitor.Tests {
             return form;
         }
 
+        protected static T Field<T>(object owner, string name) {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         protected T Get<T>(string name) {
-            return (T)typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return Field<T>(form, name);
+        }
+
+        // Состояние выбранного авто в заглушке
+        protected string Car(string car_id, string field) {
+            lock (stub.cars) return stub.cars.Find(car => car["car_id"] == car_id)[field];
         }
 
         // Обрабатывает сообщения окна, пока условие не выполнится
-        protected static bool WaitFor(Func<bool> condition, int seconds = 15) {
+        protected static bool WaitFor(Func<bool> condition, int seconds = 10) {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition()) {
                 if (DateTime.Now > end) return false;
@@ -48,6 +79,45 @@ namespace Pandora_Monitor.Tests {
                 Thread.Sleep(20);
             }
             return true;
+        }
+
+        // Данные приходят из потока опроса и таймера: ждет ожидаемого значения и проверяет его
+        protected static void Expect(object expected, Func<object> actual) {
+            WaitFor(() => Equals(expected, actual()));
+            Assert.AreEqual(expected, actual());
+        }
+
+        // Ведет модальные окна: таймер, запущенный до вызова, по очереди отдает шагам верхнюю открытую форму;
+        // шаг возвращает true, когда выполнен. Окно, открывающее другое модальное, шаг запускает через BeginInvoke.
+        protected static void Script(params Func<Form, bool>[] steps) {
+            Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(steps);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate {
+                if (queue.Peek()(Application.OpenForms[Application.OpenForms.Count - 1])) queue.Dequeue();
+                if (queue.Count == 0) timer.Dispose();
+            };
+            timer.Start();
+        }
+
+        // Шаг: нажать кнопку окна, когда оно сверху
+        protected static Func<Form, bool> Click<TForm>(string button) {
+            return top => {
+                if (!(top is TForm)) return false;
+                top.BeginInvoke(new Action(Field<Button>(top, button).PerformClick));
+                return true;
+            };
+        }
+
+        // Шаг: записать текст появившегося MessageBox и закрыть его
+        protected static Func<Form, bool> Answer(List<string> texts) {
+            return top => {
+                FieldInfo text = top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text == null) return false;
+                texts.Add((string)text.GetValue(top));
+                top.Close();
+                return true;
+            };
         }
     }
 }

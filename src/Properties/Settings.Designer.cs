@@ -1,5 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Configuration;
+using System.Diagnostics;
 using System.Runtime.CompilerServices;
 
 namespace Pandora_Monitor.Properties
@@ -16,6 +17,17 @@ namespace Pandora_Monitor.Properties
 			get
 			{
 				return Settings.defaultInstance;
+			}
+		}
+
+		[ApplicationScopedSetting]
+		[DebuggerNonUserCode]
+		[DefaultSettingValue("https://norredex.example/pandora/api_monitor/")]
+		public string api_url
+		{
+			get
+			{
+				return (string)this["api_url"];
 			}
 		}
 
