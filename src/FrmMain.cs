@@ -269,9 +269,9 @@ namespace Pandora_Monitor {
                         }
 
                         // Добавляем значения в список
-                        cbAutoList.DataSource = new BindingSource(cars, null);
                         cbAutoList.ValueMember = "Key";
                         cbAutoList.DisplayMember = "Value";
+                        cbAutoList.DataSource = new BindingSource(cars, null);
                     } else {
                         item_data = Regex.Split(result[0], "|");
                         string error = "Ошибка: " + item_data[1];
