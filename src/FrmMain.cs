@@ -1318,6 +1318,9 @@ namespace Pandora_Monitor {
             plBackground.Name = "plBackground";
             plBackground.Size = new Size(294, 333);
             plBackground.TabIndex = 0;
+            plBackground.MouseDown += FrmMain_MouseDown;
+            plBackground.MouseMove += FrmMain_MouseMove;
+            plBackground.MouseUp += FrmMain_MouseUp;
             // 
             // pictureBox1
             // 
