@@ -65,9 +65,18 @@ namespace Pandora_Monitor.Tests {
             return Field<T>(form, name);
         }
 
-        // Состояние выбранного авто в заглушке
+        // Вызывает защищенный обработчик события элемента, как это делает сам WinForms
+        protected static void Raise(object target, string method, EventArgs args) {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(target, new object[] { args });
+        }
+
+        // Состояние авто в заглушке
         protected string Car(string car_id, string field) {
             lock (stub.cars) return stub.cars.Find(car => car["car_id"] == car_id)[field];
+        }
+
+        protected void SetCar(string car_id, string field, string value) {
+            lock (stub.cars) stub.cars.Find(car => car["car_id"] == car_id)[field] = value;
         }
 
         // Обрабатывает сообщения окна, пока условие не выполнится

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace Pandora_Monitor.Tests {
+    // Диалог настроек: показ сохраненного, сохранение и применение главным окном, прозрачность
+    [TestFixture]
+    public class SettingsTests : FormTestBase {
+        // Шаг: записать, что показывает диалог, и ввести новые значения
+        static Func<Form, bool> Fill(List<string> shown, string key, bool top_most, bool heater) {
+            return top => {
+                if (!(top is FrmSettings)) return false;
+                TextBox api_key = Field<TextBox>(top, "tbApiKey");
+                CheckBox cb_top_most = Field<CheckBox>(top, "cbTopMost"), cb_heater = Field<CheckBox>(top, "cbPreEngStart");
+                shown.Add(api_key.Text + "|" + cb_top_most.Checked + "|" + cb_heater.Checked);
+                api_key.Text = key;
+                cb_top_most.Checked = top_most;
+                cb_heater.Checked = heater;
+                return true;
+            };
+        }
+
+        void AssertApplied(bool top_most, bool heater) {
+            Assert.AreEqual(top_most, form.TopMost);
+            Assert.AreEqual(heater ? 4 : 3, Get<TableLayoutPanel>("tlpButtons").ColumnCount);
+            Assert.AreEqual(heater, Get<ToolStripMenuItem>("вклПодогревательToolStripMenuItem").Available);
+            Assert.AreEqual(heater, Get<ToolStripMenuItem>("выклПодогревательToolStripMenuItem").Available);
+        }
+
+        [Test]
+        public void EachEntryOpensDialogThatStoresAndApplies() {
+            Store("api_key", "old");
+            OpenMain();
+            List<string> shown = new List<string>();
+
+            // Кнопка-шестеренка
+            Script(Fill(shown, "demo", true, true), Click<FrmSettings>("btnSave"));
+            Get<ToolStripSplitButton>("toolStripSplitButton1").PerformButtonClick();
+            Assert.AreEqual(new[] { "demo", "True", "True" }, new[] { Stored("api_key"), Stored("top_most"), Stored("pre_eng_heater") });
+            AssertApplied(true, true);
+            Assert.AreEqual(2, Get<ComboBox>("cbAutoList").Items.Count);
+
+            // "Настройки" в меню шестеренки и в меню трея
+            Script(Fill(shown, "demo", false, false), Click<FrmSettings>("btnSave"));
+            Get<ToolStripMenuItem>("настройкиToolStripMenuItem").PerformClick();
+            AssertApplied(false, false);
+            Script(Fill(shown, "demo", true, false), Click<FrmSettings>("btnSave"));
+            Get<ToolStripMenuItem>("настройкиToolStripMenuItem1").PerformClick();
+            AssertApplied(true, false);
+
+            Assert.AreEqual(new[] { "old|False|False", "demo|True|True", "demo|False|False" }, shown);
+        }
+
+        [Test]
+        public void OpacityBarAppliesAtOnceAndStores() {
+            OpenMain();
+            double opacity = 0;
+            Script(top => {
+                if (!(top is FrmSettings)) return false;
+                TrackBar bar = Field<TrackBar>(top, "trackBarOpacity");
+                bar.Value = 50;
+                Raise(bar, "OnScroll", EventArgs.Empty);
+                opacity = form.Opacity;
+                top.Close();
+                return true;
+            });
+            Get<ToolStripSplitButton>("toolStripSplitButton1").PerformButtonClick();
+            Assert.AreEqual(0.5, opacity, 0.001);
+            Assert.AreEqual("0,5", Stored("form_opacity"));
+        }
+    }
+}
