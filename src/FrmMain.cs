@@ -582,6 +582,14 @@ namespace Pandora_Monitor {
             SettingsKey.SetValue("api_key", apikey);
             SettingsKey.SetValue("car_id", car_id);
             SettingsKey.SetValue("pre_eng_heater", pre_eng_heater);
+
+            // Автозапуск программы вместе с сеансом пользователя
+            Microsoft.Win32.RegistryKey run_key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run");
+            if (auto_start) {
+                run_key.SetValue("Pandora Monitor", Application.ExecutablePath);
+            } else {
+                run_key.DeleteValue("Pandora Monitor", false);
+            }
         }
 
         private void btnMinize_Click(object sender, EventArgs e) {

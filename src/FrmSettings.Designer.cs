@@ -90,6 +90,7 @@ namespace Pandora_Monitor
 
 		private void FrmSettings_Load(object sender, EventArgs e)
 		{
+			this.cbAutoRun.Checked = Convert.ToBoolean(FrmMain.SettingsKey.GetValue("auto_start", false));
 			this.cbTopMost.Checked = FrmMain.top_most;
 			this.cbPreEngStart.Checked = FrmMain.pre_eng_heater;
 			this.tbApiKey.Text = FrmMain.api_key;

@@ -1,22 +1,26 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using NUnit.Framework;
 
 namespace Pandora_Monitor.Tests {
     // Диалог настроек: показ сохраненного, сохранение и применение главным окном, прозрачность
     [TestFixture]
     public class SettingsTests : FormTestBase {
+        const string run_path = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
         // Шаг: записать, что показывает диалог, и ввести новые значения
-        static Func<Form, bool> Fill(List<string> shown, string key, bool top_most, bool heater) {
+        static Func<Form, bool> Fill(List<string> shown, string key, bool top_most, bool heater, bool auto_run = false) {
             return top => {
                 if (!(top is FrmSettings)) return false;
                 TextBox api_key = Field<TextBox>(top, "tbApiKey");
-                CheckBox cb_top_most = Field<CheckBox>(top, "cbTopMost"), cb_heater = Field<CheckBox>(top, "cbPreEngStart");
-                shown.Add(api_key.Text + "|" + cb_top_most.Checked + "|" + cb_heater.Checked);
+                CheckBox cb_top_most = Field<CheckBox>(top, "cbTopMost"), cb_heater = Field<CheckBox>(top, "cbPreEngStart"), cb_auto_run = Field<CheckBox>(top, "cbAutoRun");
+                shown.Add(api_key.Text + "|" + cb_top_most.Checked + "|" + cb_heater.Checked + "|" + cb_auto_run.Checked);
                 api_key.Text = key;
                 cb_top_most.Checked = top_most;
                 cb_heater.Checked = heater;
+                cb_auto_run.Checked = auto_run;
                 return true;
             };
         }
@@ -49,7 +53,22 @@ namespace Pandora_Monitor.Tests {
             Get<ToolStripMenuItem>("настройкиToolStripMenuItem1").PerformClick();
             AssertApplied(true, false);
 
-            Assert.AreEqual(new[] { "old|False|False", "demo|True|True", "demo|False|False" }, shown);
+            Assert.AreEqual(new[] { "old|False|False|False", "demo|True|True|False", "demo|False|False|False" }, shown);
+        }
+
+        [Test]
+        public void AutoRunRegistersProgramAndShowsAgain() {
+            OpenMain();
+            List<string> shown = new List<string>();
+            Script(Fill(shown, "", false, false, true), Click<FrmSettings>("btnSave"));
+            Get<ToolStripSplitButton>("toolStripSplitButton1").PerformButtonClick();
+            Assert.AreEqual("True", Stored("auto_start"));
+            Assert.AreEqual(Application.ExecutablePath, Registry.CurrentUser.OpenSubKey(run_path).GetValue("Pandora Monitor"));
+
+            Script(Fill(shown, "", false, false, false), Click<FrmSettings>("btnSave"));
+            Get<ToolStripSplitButton>("toolStripSplitButton1").PerformButtonClick();
+            Assert.IsNull(Registry.CurrentUser.OpenSubKey(run_path).GetValue("Pandora Monitor"));
+            Assert.AreEqual(new[] { "|False|False|False", "|False|False|True" }, shown);
         }
 
         [Test]
