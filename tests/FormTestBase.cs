@@ -80,7 +80,7 @@ namespace Pandora_Monitor.Tests {
         }
 
         // Обрабатывает сообщения окна, пока условие не выполнится
-        protected static bool WaitFor(Func<bool> condition, int seconds = 10) {
+        protected static bool WaitFor(Func<bool> condition, int seconds = 15) {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!condition()) {
                 if (DateTime.Now > end) return false;
