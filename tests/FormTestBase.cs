@@ -50,11 +50,10 @@ namespace Pandora_Monitor.Tests {
         }
 
         // Открывает главное окно, как Program.Main
-        protected FrmMain OpenMain() {
+        protected void OpenMain() {
             form = new FrmMain();
             form.Show();
             Application.DoEvents();
-            return form;
         }
 
         protected static T Field<T>(object owner, string name) {
@@ -98,13 +97,22 @@ namespace Pandora_Monitor.Tests {
 
         // Ведет модальные окна: таймер, запущенный до вызова, по очереди отдает шагам верхнюю открытую форму;
         // шаг возвращает true, когда выполнен. Окно, открывающее другое модальное, шаг запускает через BeginInvoke.
+        // Модальное окно, оставшееся открытым после шагов или через 20 с, закрывается: тест падает, а не зависает.
         protected static void Script(params Func<Form, bool>[] steps) {
             Queue<Func<Form, bool>> queue = new Queue<Func<Form, bool>>(steps);
+            DateTime end = DateTime.Now.AddSeconds(20);
+            Form last = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
             timer.Tick += delegate {
-                if (queue.Peek()(Application.OpenForms[Application.OpenForms.Count - 1])) queue.Dequeue();
-                if (queue.Count == 0) timer.Dispose();
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (queue.Count == 0 || DateTime.Now > end) {
+                    Form left = queue.Count == 0 ? last : top;
+                    if (left.Visible && left.Modal) left.Close(); else timer.Dispose();
+                } else if (queue.Peek()(top)) {
+                    queue.Dequeue();
+                    last = top;
+                }
             };
             timer.Start();
         }
