@@ -63,7 +63,7 @@ namespace Pandora_Monitor.Tests {
             Expect(true, () => Get<Button>("btnStartEngine").Enabled);
             // Владелец снял авто с охраны брелоком: опрос это увидел, экран еще нет
             SetCar("1001", "locked", "0");
-            while (FrmMain.locked != 0) Thread.Sleep(20);
+            Assert.IsTrue(SpinWait.SpinUntil(() => FrmMain.locked == 0, 15000));
 
             List<string> texts = new List<string>();
             Script(Answer(texts));

@@ -79,14 +79,12 @@ namespace Pandora_Monitor.Tests {
         }
 
         // Обрабатывает сообщения окна, пока условие не выполнится
-        protected static bool WaitFor(Func<bool> condition, int seconds = 15) {
+        protected static void WaitFor(Func<bool> condition, int seconds = 15) {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition()) {
-                if (DateTime.Now > end) return false;
+            while (!condition() && DateTime.Now < end) {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            return true;
         }
 
         // Данные приходят из потока опроса и таймера: ждет ожидаемого значения и проверяет его
