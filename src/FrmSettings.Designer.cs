@@ -85,7 +85,15 @@ namespace Pandora_Monitor
 
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start("https://setup-guide.example/instructions/");
+			try
+			{
+				Process.Start("https://setup-guide.example/instructions/");
+			}
+			catch (Win32Exception)
+			{
+				// Mono под Linux не передает адрес браузеру, открываем его через xdg-open
+				Process.Start("xdg-open", "https://setup-guide.example/instructions/");
+			}
 		}
 
 		private void FrmSettings_Load(object sender, EventArgs e)

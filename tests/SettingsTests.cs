@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using NUnit.Framework;
@@ -87,6 +88,31 @@ namespace Pandora_Monitor.Tests {
             Get<ToolStripSplitButton>("toolStripSplitButton1").PerformButtonClick();
             Assert.AreEqual(0.5, opacity, 0.001);
             Assert.AreEqual("0,5", Stored("form_opacity"));
+        }
+
+        [Test]
+        public void GuideLinkHandsAddressToBrowser() {
+            // Браузер-заглушка: xdg-open без рабочего стола передает адрес команде из BROWSER
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            string received = Path.Combine(dir, "address");
+            File.WriteAllText(Path.Combine(dir, "browser.sh"), "echo \"$1\" > " + received + "\n");
+            Environment.SetEnvironmentVariable("BROWSER", "sh " + Path.Combine(dir, "browser.sh"));
+            OpenMain();
+            bool dialog_stands = false;
+            Script(top => {
+                if (!(top is FrmSettings)) return false;
+                LinkLabel link = Field<LinkLabel>(top, "linkLabel1");
+                Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                return true;
+            }, top => {
+                if (!File.Exists(received)) return false;
+                dialog_stands = top is FrmSettings && top.Visible;
+                return true;
+            });
+            Get<ToolStripSplitButton>("toolStripSplitButton1").PerformButtonClick();
+            Assert.AreEqual("https://setup-guide.example/instructions/\n", File.Exists(received) ? File.ReadAllText(received) : null);
+            Assert.IsTrue(dialog_stands);
+            Assert.IsTrue(form.Visible);
         }
     }
 }
