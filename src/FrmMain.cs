@@ -609,6 +609,9 @@ namespace Pandora_Monitor {
             thread_wait_succes_command.Abort();
             
             while (thread_load_data.IsAlive || thread_wait_succes_command.IsAlive) { };
+            // Mono не добавляет значок и его меню в components: убираем их сами
+            notifyTray.Dispose();
+            contextMenuStripTray.Dispose();
         }
 
         private void FrmMain_MouseEnter(object sender, EventArgs e) {

@@ -43,9 +43,14 @@ namespace Pandora_Monitor.Tests {
             foreach (string close in new[] { "закрытьToolStripMenuItem1", "закрытьToolStripMenuItem" }) {
                 OpenMain();
                 Thread load_data = FrmMain.thread_load_data, wait_command = FrmMain.thread_wait_succes_command;
+                bool tray_disposed = false;
+                Get<NotifyIcon>("notifyTray").Disposed += delegate { tray_disposed = true; };
                 Get<ToolStripMenuItem>(close).PerformClick();
                 Assert.IsTrue(form.IsDisposed, close);
                 Assert.IsFalse(load_data.IsAlive || wait_command.IsAlive, close);
+                // Значок в трее и его меню убраны вместе с окном, а не оставлены финализатору
+                Assert.IsTrue(tray_disposed, close);
+                Assert.IsTrue(Get<ContextMenuStrip>("contextMenuStripTray").IsDisposed, close);
             }
         }
     }
