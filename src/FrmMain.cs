@@ -313,11 +313,15 @@ namespace Pandora_Monitor {
                     } else {
                         item_data = Regex.Split(result[0], "|");
                         string error = "Ошибка: " + item_data[1];
+                        // Сервер отклонил команду: смены состояния не будет
+                        throw new Exception(error);
                     }
 
                 }
             } catch (Exception ex) {
-
+                // Команда не выполнена: снимаем ожидание, кнопки вернет ViewData
+                wait_start_engine = wait_stop_engine = wait_status_heater = wait_status_lock = false;
+                lblWait.Visible = false;
             }
         }
 
@@ -343,8 +347,8 @@ namespace Pandora_Monitor {
                                     string[] item_data = Regex.Split(data_items, "=");
 
                                     if (item_data.Length > 1) {
-                                        // Заменяем . на запятую
-                                        item_data[1] = item_data[1].Replace(".", ",");
+                                        // Заменяем . на десятичный разделитель текущей культуры
+                                        item_data[1] = item_data[1].Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 
                                         // Получаем данные и сохраняем
                                         try {
@@ -500,8 +504,8 @@ namespace Pandora_Monitor {
 
                     запуститьДвигательToolStripMenuItem.Enabled = true;
                     остановитьДвигательToolStripMenuItem.Enabled = false;
-                    вклПодогревательToolStripMenuItem.Enabled = true;
-                    выклПодогревательToolStripMenuItem.Enabled = true;
+                    вклПодогревательToolStripMenuItem.Enabled = heater_on != 1;
+                    выклПодогревательToolStripMenuItem.Enabled = heater_on == 1;
                     поставитьНаОхрануToolStripMenuItem.Enabled = false;
 
                 } else {

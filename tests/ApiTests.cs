@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -54,6 +56,22 @@ namespace Pandora_Monitor.Tests {
             }
             foreach (ToolStripItem item in Get<ContextMenuStrip>("contextMenuStripTray").Items.OfType<ToolStripMenuItem>().Where(item => item.Text != "Настройки" && item.Text != "Закрыть")) {
                 Assert.IsFalse(item.Enabled, item.Text);
+            }
+        }
+
+        [Test]
+        public void LiveDataUnderCultureWithDecimalPoint() {
+            FrmMain.voltage = FrmMain.cabin_temp = 0;
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
+            try {
+                Store("api_key", "demo");
+                OpenMain();
+                Expect("12.6V", () => Get<Label>("lblVoltage").Text);
+                Assert.AreEqual("18.5°C", Get<Label>("lblCabinTemp").Text);
+            } finally {
+                Thread.CurrentThread.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = null;
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -48,11 +49,32 @@ namespace Pandora_Monitor.Tests {
             Store("api_key", "demo");
             Store("pre_eng_heater", "True");
             OpenMain();
+            Func<string, bool> enabled = name => Get<ToolStripMenuItem>(name + "ПодогревательToolStripMenuItem").Enabled;
             Send("поставитьНаОхрануToolStripMenuItem", "locked", "1");
+            // Доступен только пункт, меняющий состояние подогревателя
+            Expect(true, () => enabled("вкл"));
+            Assert.IsFalse(enabled("выкл"));
             Send("вклПодогревательToolStripMenuItem", "heater_on", "1");
+            Expect(true, () => enabled("выкл"));
+            Assert.IsFalse(enabled("вкл"));
             Send("выклПодогревательToolStripMenuItem", "heater_on", "0");
             Send("запуститьДвигательToolStripMenuItem", "engine_on", "1");
             Send("остановитьДвигательToolStripMenuItem", "engine_on", "0");
+        }
+
+        [Test]
+        public void FailedCommandReleasesControls() {
+            Store("api_key", "demo");
+            OpenMain();
+            Button lock_button = Get<Button>("btnLock");
+            // Сервер отклоняет команду (ключ отозван), затем сервер недоступен: ожидание снято, кнопка снова доступна
+            foreach (Action fail in new Action[] { () => SetCar("1001", "api_key", "revoked"), () => { SetCar("1001", "api_key", "demo"); stub.Stop(); } }) {
+                Expect(true, () => lock_button.Enabled);
+                fail();
+                lock_button.PerformClick();
+                Assert.IsFalse(FrmMain.wait_status_lock || Get<ToolStripStatusLabel>("lblWait").Available);
+            }
+            Expect(true, () => lock_button.Enabled);
         }
 
         [Test]
