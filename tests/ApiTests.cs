@@ -61,7 +61,6 @@ namespace Pandora_Monitor.Tests {
 
         [Test]
         public void LiveDataUnderCultureWithDecimalPoint() {
-            FrmMain.voltage = FrmMain.cabin_temp = 0;
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("en-US");
             try {

@@ -27,7 +27,7 @@ namespace Pandora_Monitor.Tests {
         public void StartClean() {
             Registry.CurrentUser.DeleteSubKeyTree(settings_path, false);
             // Программа стартует один раз: состояние авто и ожидания команд — с нуля
-            FrmMain.online = FrmMain.locked = FrmMain.engine_on = FrmMain.ignition_on = FrmMain.heater_on = 0;
+            FrmMain.online = FrmMain.voltage = FrmMain.cabin_temp = FrmMain.locked = FrmMain.engine_on = FrmMain.ignition_on = FrmMain.heater_on = 0;
             FrmMain.wait_start_engine = FrmMain.wait_stop_engine = FrmMain.wait_status_heater = FrmMain.wait_status_lock = false;
             stub = new ApiStub(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/cars.txt"));
             stub.Start(18765);
