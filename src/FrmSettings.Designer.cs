@@ -30,51 +30,35 @@ namespace Pandora_Monitor
 			try
 			{
 				ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-				string text = new WebClient().DownloadString(string.Format(FrmMain.url_api_info, this.tbApiKey.Text, "", "getCars"));
-				string[] array = Regex.Split(text, "\n");
-				string text2 = "";
-				if (array.Length != 0)
+				string reply = new WebClient().DownloadString(string.Format(FrmMain.url_api_info, this.tbApiKey.Text, "", "getCars"));
+				string[] result = Regex.Split(reply, "\n");
+				string message = "";
+				if (result.Length != 0)
 				{
-					string[] array2 = new string[0];
-					if (array[0].Substring(0, 5) != "error")
+					string[] item_data = new string[0];
+					if (result[0].Substring(0, 5) != "error")
 					{
-						int num = 0;
-						foreach (string text3 in array)
+						int cars_count = 0;
+						foreach (string data_items in result)
 						{
-							Console.WriteLine(text3);
-							bool flag = text3 != "";
-							if (flag)
+							Console.WriteLine(data_items);
+							if (data_items != "")
 							{
-								array2 = Regex.Split(text3, "\\|");
-								string text4 = Regex.Split(array2[1], "=")[1];
-								string text5 = Regex.Split(array2[2], "=")[1];
-								text2 = string.Concat(new string[]
-								{
-									text2,
-									"Name: ",
-									text5,
-									" Car ID: ",
-									text4,
-									Environment.NewLine
-								});
-								num++;
+								item_data = Regex.Split(data_items, "\\|");
+								string car_id = Regex.Split(item_data[1], "=")[1];
+								string car_title = Regex.Split(item_data[2], "=")[1];
+								message += "Name: " + car_title + " Car ID: " + car_id + Environment.NewLine;
+								cars_count++;
 							}
 						}
-						text2 = string.Concat(new string[]
-						{
-							"К аккаунту привязано ",
-							num.ToString(),
-							" авто",
-							Environment.NewLine,
-							text2
-						});
+						message = "К аккаунту привязано " + cars_count.ToString() + " авто" + Environment.NewLine + message;
 					}
 					else
 					{
-						array2 = Regex.Split(array[0], "\\|");
-						text2 = "Ошибка: " + array2[1];
+						item_data = Regex.Split(result[0], "\\|");
+						message = "Ошибка: " + item_data[1];
 					}
-					MessageBox.Show(text2, "Pandora Monitor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(message, "Pandora Monitor", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
 			catch (Exception ex)
@@ -107,15 +91,14 @@ namespace Pandora_Monitor
 
 		private void trackBarOpacity_Scroll(object sender, EventArgs e)
 		{
-			double num = (double)this.trackBarOpacity.Value * 0.01;
-			(base.Owner as FrmMain).Opacity = num;
-			FrmMain.SettingsKey.SetValue("form_opacity", num);
+			double opacity = this.trackBarOpacity.Value * 0.01;
+			(base.Owner as FrmMain).Opacity = opacity;
+			FrmMain.SettingsKey.SetValue("form_opacity", opacity);
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -124,7 +107,7 @@ namespace Pandora_Monitor
 
 		private void InitializeComponent()
 		{
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(FrmSettings));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmSettings));
 			this.label1 = new Label();
 			this.tbApiKey = new TextBox();
 			this.cbAutoRun = new CheckBox();
@@ -223,7 +206,7 @@ namespace Pandora_Monitor
 			base.Controls.Add(this.btnTest);
 			base.Controls.Add(this.tbApiKey);
 			base.Controls.Add(this.label1);
-			base.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
+			base.Icon = (Icon)resources.GetObject("$this.Icon");
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
 			base.MinimumSize = new Size(354, 127);
