@@ -440,7 +440,7 @@ namespace Pandora_Monitor {
             int display_voltage = Convert.ToInt32(voltage);
             lblVoltage.Text = voltage.ToString() + "V";
             // Обновляем прогресс-бар напряжения бортовой сети
-            pbVoltage.Value = Convert.ToInt32(display_voltage) <= max_voltage ? Convert.ToInt32(display_voltage) : max_voltage;
+            pbVoltage.Value = display_voltage <= max_voltage ? display_voltage : max_voltage;
 
             // Обновляем кнопки управления
             btnHeater.Image = heater_on == 1 ? Pandora_Monitor.Properties.Resources.status_heater_on : Pandora_Monitor.Properties.Resources.status_heater_off;
@@ -862,7 +862,7 @@ namespace Pandora_Monitor {
             // 
             toolStripSplitButton1.DisplayStyle = ToolStripItemDisplayStyle.Image;
             toolStripSplitButton1.DropDownItems.AddRange(new ToolStripItem[] { настройкиToolStripMenuItem, свернутьToolStripMenuItem, закрытьToolStripMenuItem });
-            toolStripSplitButton1.Image = (Image)Pandora_Monitor.Properties.Resources.settings;
+            toolStripSplitButton1.Image = Pandora_Monitor.Properties.Resources.settings;
             toolStripSplitButton1.ImageTransparentColor = Color.Magenta;
             toolStripSplitButton1.Name = "toolStripSplitButton1";
             toolStripSplitButton1.Size = new Size(32, 20);
@@ -871,7 +871,7 @@ namespace Pandora_Monitor {
             // 
             // настройкиToolStripMenuItem
             // 
-            настройкиToolStripMenuItem.Image = (Image)Pandora_Monitor.Properties.Resources.settings;
+            настройкиToolStripMenuItem.Image = Pandora_Monitor.Properties.Resources.settings;
             настройкиToolStripMenuItem.Name = "настройкиToolStripMenuItem";
             настройкиToolStripMenuItem.Size = new Size(180, 22);
             настройкиToolStripMenuItem.Text = "Настройки";
@@ -893,7 +893,7 @@ namespace Pandora_Monitor {
             // 
             // lblWait
             // 
-            lblWait.Image = (Image)Pandora_Monitor.Properties.Resources.sync;
+            lblWait.Image = Pandora_Monitor.Properties.Resources.sync;
             lblWait.Name = "lblWait";
             lblWait.Size = new Size(67, 17);
             lblWait.Text = "Ждите...";
@@ -1101,7 +1101,7 @@ namespace Pandora_Monitor {
             // 
             // запуститьДвигательToolStripMenuItem
             // 
-            запуститьДвигательToolStripMenuItem.Image = (Image)Pandora_Monitor.Properties.Resources.status_engine_rotated;
+            запуститьДвигательToolStripMenuItem.Image = Pandora_Monitor.Properties.Resources.status_engine_rotated;
             запуститьДвигательToolStripMenuItem.Name = "запуститьДвигательToolStripMenuItem";
             запуститьДвигательToolStripMenuItem.Size = new Size(210, 22);
             запуститьДвигательToolStripMenuItem.Text = "Запустить двигатель";
@@ -1109,7 +1109,7 @@ namespace Pandora_Monitor {
             // 
             // остановитьДвигательToolStripMenuItem
             // 
-            остановитьДвигательToolStripMenuItem.Image = (Image)Pandora_Monitor.Properties.Resources.status_engine_off;
+            остановитьДвигательToolStripMenuItem.Image = Pandora_Monitor.Properties.Resources.status_engine_off;
             остановитьДвигательToolStripMenuItem.Name = "остановитьДвигательToolStripMenuItem";
             остановитьДвигательToolStripMenuItem.Size = new Size(210, 22);
             остановитьДвигательToolStripMenuItem.Text = "Остановить двигатель";
@@ -1117,7 +1117,7 @@ namespace Pandora_Monitor {
             // 
             // вклПодогревательToolStripMenuItem
             // 
-            вклПодогревательToolStripMenuItem.Image = (Image)Pandora_Monitor.Properties.Resources.status_heater_on;
+            вклПодогревательToolStripMenuItem.Image = Pandora_Monitor.Properties.Resources.status_heater_on;
             вклПодогревательToolStripMenuItem.Name = "вклПодогревательToolStripMenuItem";
             вклПодогревательToolStripMenuItem.Size = new Size(210, 22);
             вклПодогревательToolStripMenuItem.Text = "Вкл. подогреватель";
@@ -1125,7 +1125,7 @@ namespace Pandora_Monitor {
             // 
             // выклПодогревательToolStripMenuItem
             // 
-            выклПодогревательToolStripMenuItem.Image = (Image)Pandora_Monitor.Properties.Resources.status_heater_off;
+            выклПодогревательToolStripMenuItem.Image = Pandora_Monitor.Properties.Resources.status_heater_off;
             выклПодогревательToolStripMenuItem.Name = "выклПодогревательToolStripMenuItem";
             выклПодогревательToolStripMenuItem.Size = new Size(210, 22);
             выклПодогревательToolStripMenuItem.Text = "Выкл. подогреватель";
@@ -1133,7 +1133,7 @@ namespace Pandora_Monitor {
             // 
             // поставитьНаОхрануToolStripMenuItem
             // 
-            поставитьНаОхрануToolStripMenuItem.Image = (Image)Pandora_Monitor.Properties.Resources.status_alarm_closed;
+            поставитьНаОхрануToolStripMenuItem.Image = Pandora_Monitor.Properties.Resources.status_alarm_closed;
             поставитьНаОхрануToolStripMenuItem.Name = "поставитьНаОхрануToolStripMenuItem";
             поставитьНаОхрануToolStripMenuItem.Size = new Size(210, 22);
             поставитьНаОхрануToolStripMenuItem.Text = "Поставить на охрану";
@@ -1169,7 +1169,7 @@ namespace Pandora_Monitor {
             // 
             btnStopEngine.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             btnStopEngine.Enabled = false;
-            btnStopEngine.Image = (Image)Pandora_Monitor.Properties.Resources.status_engine_off;
+            btnStopEngine.Image = Pandora_Monitor.Properties.Resources.status_engine_off;
             btnStopEngine.Location = new Point(73, 3);
             btnStopEngine.Name = "btnStopEngine";
             btnStopEngine.Size = new Size(64, 48);
@@ -1181,7 +1181,7 @@ namespace Pandora_Monitor {
             // 
             btnStartEngine.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             btnStartEngine.Enabled = false;
-            btnStartEngine.Image = (Image)Pandora_Monitor.Properties.Resources.status_engine_rotated;
+            btnStartEngine.Image = Pandora_Monitor.Properties.Resources.status_engine_rotated;
             btnStartEngine.Location = new Point(3, 3);
             btnStartEngine.Name = "btnStartEngine";
             btnStartEngine.Size = new Size(64, 48);
@@ -1227,7 +1227,7 @@ namespace Pandora_Monitor {
             // 
             // pictureBox2
             // 
-            pictureBox2.Image = (Image)Pandora_Monitor.Properties.Resources.status_temp;
+            pictureBox2.Image = Pandora_Monitor.Properties.Resources.status_temp;
             pictureBox2.Location = new Point(5, -3);
             pictureBox2.Name = "pictureBox2";
             pictureBox2.Size = new Size(48, 47);
@@ -1352,7 +1352,7 @@ namespace Pandora_Monitor {
             // 
             // настройкиToolStripMenuItem1
             // 
-            настройкиToolStripMenuItem1.Image = (Image)Pandora_Monitor.Properties.Resources.settings;
+            настройкиToolStripMenuItem1.Image = Pandora_Monitor.Properties.Resources.settings;
             настройкиToolStripMenuItem1.Name = "настройкиToolStripMenuItem1";
             настройкиToolStripMenuItem1.Size = new Size(210, 22);
             настройкиToolStripMenuItem1.Text = "Настройки";
