@@ -21,8 +21,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				bool flag = object.ReferenceEquals(Resources.resourceMan, null);
-				if (flag)
+				if (object.ReferenceEquals(Resources.resourceMan, null))
 				{
 					ResourceManager resourceManager = new ResourceManager("Pandora_Monitor.Properties.Resources", typeof(Resources).Assembly);
 					Resources.resourceMan = resourceManager;
@@ -48,8 +47,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("apple-touch-favicon3", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("apple-touch-favicon3", Resources.resourceCulture);
 			}
 		}
 
@@ -57,8 +55,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("apple-touch-icon3", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("apple-touch-icon3", Resources.resourceCulture);
 			}
 		}
 
@@ -66,8 +63,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("background_header", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("background_header", Resources.resourceCulture);
 			}
 		}
 
@@ -75,8 +71,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("connect", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("connect", Resources.resourceCulture);
 			}
 		}
 
@@ -84,8 +79,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("cover_720x96", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("cover_720x96", Resources.resourceCulture);
 			}
 		}
 
@@ -93,8 +87,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("diskette", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("diskette", Resources.resourceCulture);
 			}
 		}
 
@@ -102,8 +95,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("favicon", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("favicon", Resources.resourceCulture);
 			}
 		}
 
@@ -111,8 +103,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("full_logo_trasparent", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("full_logo_trasparent", Resources.resourceCulture);
 			}
 		}
 
@@ -120,8 +111,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("loading", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("loading", Resources.resourceCulture);
 			}
 		}
 
@@ -129,8 +119,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("pandora_off_logo", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("pandora_off_logo", Resources.resourceCulture);
 			}
 		}
 
@@ -138,8 +127,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("settings", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("settings", Resources.resourceCulture);
 			}
 		}
 
@@ -147,8 +135,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_alarm_closed", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_alarm_closed", Resources.resourceCulture);
 			}
 		}
 
@@ -156,8 +143,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_alarm_open", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_alarm_open", Resources.resourceCulture);
 			}
 		}
 
@@ -165,8 +151,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_battery", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_battery", Resources.resourceCulture);
 			}
 		}
 
@@ -174,8 +159,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_engine", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_engine", Resources.resourceCulture);
 			}
 		}
 
@@ -183,8 +167,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_engine_off", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_engine_off", Resources.resourceCulture);
 			}
 		}
 
@@ -192,8 +175,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_engine_off1", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_engine_off1", Resources.resourceCulture);
 			}
 		}
 
@@ -201,8 +183,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_engine_rotated", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_engine_rotated", Resources.resourceCulture);
 			}
 		}
 
@@ -210,8 +191,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_fuel", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_fuel", Resources.resourceCulture);
 			}
 		}
 
@@ -219,8 +199,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_heater", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_heater", Resources.resourceCulture);
 			}
 		}
 
@@ -228,8 +207,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_heater_off", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_heater_off", Resources.resourceCulture);
 			}
 		}
 
@@ -237,8 +215,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_heater_on", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_heater_on", Resources.resourceCulture);
 			}
 		}
 
@@ -246,8 +223,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("status_temp", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("status_temp", Resources.resourceCulture);
 			}
 		}
 
@@ -255,8 +231,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("sync", Resources.resourceCulture);
-				return (Bitmap)@object;
+				return (Bitmap)Resources.ResourceManager.GetObject("sync", Resources.resourceCulture);
 			}
 		}
 
@@ -264,8 +239,7 @@ namespace Pandora_Monitor.Properties
 		{
 			get
 			{
-				object @object = Resources.ResourceManager.GetObject("Zekton", Resources.resourceCulture);
-				return (byte[])@object;
+				return (byte[])Resources.ResourceManager.GetObject("Zekton", Resources.resourceCulture);
 			}
 		}
 
