@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Configuration;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 
 namespace Pandora_Monitor.Properties
 {
